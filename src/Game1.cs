@@ -192,7 +192,7 @@ namespace PongSilversprite
             // ball speed.
             PassoCPU = Passojogador;
             timerCPU.SetSecondsToExpire(tempoCPU);
-            fps = new LorleLin.FPS(this, "Font/Arial");
+            fps = new LorleLin.FPS(this, "font\\Arial");
             Components.Add(fps);
             fps.Visible = false;
             base.Initialize();
