@@ -24,6 +24,8 @@ namespace SilverArcade.SilverSprite
             FormBorderStyle = FormBorderStyle.FixedSingle;
             MaximizeBox = false;
             DoubleBuffered = true;
+            // The game draws its own mouse pointer, so the system's is hidden over the window.
+            Cursor.Hide();
             KeyDown += (sender, e) => Keyboard.Press((Keys)e.KeyCode);
             KeyUp += (sender, e) => Keyboard.Release((Keys)e.KeyCode);
             MouseMove += (sender, e) => Mouse.Move(e.X * game.GraphicsDevice.Viewport.Width / ClientSize.Width,
@@ -46,7 +48,10 @@ namespace SilverArcade.SilverSprite
         {
             bool fullScreen = FormBorderStyle != FormBorderStyle.None;
             FormBorderStyle = fullScreen ? FormBorderStyle.None : FormBorderStyle.FixedSingle;
-            WindowState = fullScreen ? FormWindowState.Maximized : FormWindowState.Normal;
+            if (fullScreen)
+                Bounds = Screen.FromControl(this).Bounds;
+            else
+                ClientSize = new System.Drawing.Size(game.GraphicsDevice.Viewport.Width, game.GraphicsDevice.Viewport.Height);
         }
 
         /// <summary>Lets the arrow keys reach KeyDown as game keys.</summary>
