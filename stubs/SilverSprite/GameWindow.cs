@@ -3,7 +3,6 @@
 using System;
 using System.Diagnostics;
 using System.Windows.Forms;
-using SilverArcade.SilverSprite.Graphics;
 using SilverArcade.SilverSprite.Input;
 using ButtonState = SilverArcade.SilverSprite.Input.ButtonState;
 using Keys = SilverArcade.SilverSprite.Input.Keys;
@@ -20,7 +19,7 @@ namespace SilverArcade.SilverSprite
         {
             this.game = game;
             Text = game.GetType().Name;
-            ClientSize = new System.Drawing.Size(game.GraphicsDevice.Viewport.Width, game.GraphicsDevice.Viewport.Height);
+            ClientSize = BackBufferSize;
             FormBorderStyle = FormBorderStyle.FixedSingle;
             MaximizeBox = false;
             DoubleBuffered = true;
@@ -28,8 +27,8 @@ namespace SilverArcade.SilverSprite
             Cursor.Hide();
             KeyDown += (sender, e) => Keyboard.Press((Keys)e.KeyCode);
             KeyUp += (sender, e) => Keyboard.Release((Keys)e.KeyCode);
-            MouseMove += (sender, e) => Mouse.Move(e.X * game.GraphicsDevice.Viewport.Width / ClientSize.Width,
-                e.Y * game.GraphicsDevice.Viewport.Height / ClientSize.Height);
+            MouseMove += (sender, e) => Mouse.Move(e.X * BackBufferSize.Width / ClientSize.Width,
+                e.Y * BackBufferSize.Height / ClientSize.Height);
             MouseDown += (sender, e) => { if (e.Button == MouseButtons.Left) Mouse.SetLeftButton(ButtonState.Pressed); };
             MouseUp += (sender, e) => { if (e.Button == MouseButtons.Left) Mouse.SetLeftButton(ButtonState.Released); };
             Timer frames = new Timer { Interval = 16 };
@@ -43,6 +42,8 @@ namespace SilverArcade.SilverSprite
             frames.Start();
         }
 
+        private System.Drawing.Size BackBufferSize { get { return game.GraphicsDevice.BackBuffer.Size; } }
+
         /// <summary>Switches between full screen, the frame stretched over it, and the window.</summary>
         internal void ToggleFullScreen()
         {
@@ -51,7 +52,7 @@ namespace SilverArcade.SilverSprite
             if (fullScreen)
                 Bounds = Screen.FromControl(this).Bounds;
             else
-                ClientSize = new System.Drawing.Size(game.GraphicsDevice.Viewport.Width, game.GraphicsDevice.Viewport.Height);
+                ClientSize = BackBufferSize;
         }
 
         /// <summary>Lets the arrow keys reach KeyDown as game keys.</summary>
