@@ -282,16 +282,17 @@ namespace PongSilversprite
             }
             else if (CurrentKeyboardState.IsKeyUp(Keys.F))
                 fullscreenUp = true;
-            if (CurrentGamePadState.Buttons.BigButton == ButtonState.Pressed ||
-                (CurrentKeyboardState.IsKeyDown(Keys.I) && infoUp) ||
+            if ((CurrentGamePadState.Buttons.BigButton == ButtonState.Pressed ||
+                CurrentKeyboardState.IsKeyDown(Keys.I) ||
                 (CurrentKeyboardState.IsKeyDown(Keys.Enter) && m.SelectedNum == 2) ||
                 (Contains(m.colisionRect[2], new System.Windows.Point(mouse.X, mouse.Y)) && mouse.LeftButton==SilverArcade.SilverSprite.Input.ButtonState.Pressed)
-                )
+                ) && infoUp)
             {
                 infoUp = false;
                 info = !info;
             }
-            else if (CurrentKeyboardState.IsKeyUp(Keys.I))
+            else if (CurrentGamePadState.Buttons.BigButton == ButtonState.Released && CurrentKeyboardState.IsKeyUp(Keys.I) &&
+                CurrentKeyboardState.IsKeyUp(Keys.Enter) && mouse.LeftButton == SilverArcade.SilverSprite.Input.ButtonState.Released)
                 infoUp = true;
             if (CurrentKeyboardState.IsKeyDown(Keys.M) && mUp)
             {
@@ -462,9 +463,10 @@ namespace PongSilversprite
                             AnimacaoJogador2 = 6;
                         else AnimacaoJogador2 = 0;
                     }
-                    // The clamp runs on the position before this frame's step is added. A paddle
-                    // can therefore sit one step beyond an edge until the next frame pulls it
-                    // back.
+                    // The clamp runs on the position after this frame's step is added, so a
+                    // paddle never rests beyond an edge.
+                    posJogador = new Vector2(posJogador.X, posJogador.Y + yStep);
+                    posComputador = new Vector2(posComputador.X, posComputador.Y + yStepComputador);
                     if (xStep != 0 || yStep != 0)
                     {
                         AvaliaColisaoRaqueteCenario(ref posJogador);
@@ -473,8 +475,6 @@ namespace PongSilversprite
                     {
                         AvaliaColisaoRaqueteCenario(ref posComputador);
                     }
-                    posJogador = new Vector2(posJogador.X, posJogador.Y + yStep);
-                    posComputador = new Vector2(posComputador.X, posComputador.Y + yStepComputador);
                     float ofsetYRaquete = 8;
                     boundingBoxComputador.X = (int)posComputador.X;
                     boundingBoxComputador.Y = (int)posComputador.Y + (int)ofsetYRaquete;
@@ -687,7 +687,7 @@ namespace PongSilversprite
                     spriteBatch.Draw(tRaqueteR,
                         new Vector2(posComputador.X, posComputador.Y), retRaqueteDireita, Color.White,
                         0, Vector2.Zero, 1.0f, SilverArcade.SilverSprite.Graphics.SpriteEffects.FlipHorizontally, 0);
-                    spriteBatch.Draw(tBola, posBola, new Rectangle((int)tamanhoBola.X * AnimacaoBola + 5, 0, (int)tamanhoBola.X * AnimacaoBola + (int)tamanhoBola.X, (int)tamanhoBola.Y), Color.White);
+                    spriteBatch.Draw(tBola, posBola, new Rectangle((int)tamanhoBola.X * AnimacaoBola + 5, 0, (int)tamanhoBola.X - 5, (int)tamanhoBola.Y), Color.White);
                     if (estado == enEstado.Fim)
                     {
                         if (Ponto1 > Ponto2)
@@ -705,17 +705,17 @@ namespace PongSilversprite
         }
 
          /// <summary>
-         /// Toggles pause on P, using the release flag. The gamepad Y button has no release flag.
+         /// Toggles pause on P or the gamepad Y button, using the release flag.
          /// </summary>
          private void checkPauseKey(KeyboardState keyboardState, GamePadState gamePadState)
         {
-           if ((gamePadState.Buttons.Y == ButtonState.Pressed)|| 
-               (keyboardState.IsKeyDown(Keys.P) && pauseUp))
+           if (((gamePadState.Buttons.Y == ButtonState.Pressed)|| 
+               keyboardState.IsKeyDown(Keys.P)) && pauseUp)
            {
                pauseUp = false;
                paused = !paused;
            }
-           else if (keyboardState.IsKeyUp(Keys.P))
+           else if (gamePadState.Buttons.Y == ButtonState.Released && keyboardState.IsKeyUp(Keys.P))
             {
                 pauseUp = true;
             }
@@ -892,6 +892,7 @@ namespace PongSilversprite
         {
             Ponto1 = 0;
             Ponto2 = 0;
+            paused = false;
             IniciaBola();
             posJogador = tamanhoJanela / 2 - tamanhoRaquete / 2;
             posJogador.X = 0;

@@ -62,6 +62,11 @@ namespace PongSilversprite.Tests
             return game.Content.Load<Texture2D>(name);
         }
 
+        private int BackBufferPixel(float x, float y)
+        {
+            return game.GraphicsDevice.BackBuffer.GetPixel((int)x, (int)y).ToArgb();
+        }
+
         [Fact]
         public void IntroGoesOnToTheMenuAfterFourSeconds()
         {
@@ -260,10 +265,22 @@ namespace PongSilversprite.Tests
         {
             // The first serve goes right, upward by 1 to 6 pixels a frame; the paddles stand
             // centred, their hit boxes from Y 213, in slices of 17 rows and a gap of one.
+            // Frame 0 of the ball sheet is green, frame 13 blue and the rest red.
+            using (var sheet = System.Drawing.Graphics.FromImage(Asset("bola_pac").Bitmap))
+            {
+                sheet.Clear(System.Drawing.Color.Red);
+                sheet.FillRectangle(System.Drawing.Brushes.Lime, 0, 0, 55, 55);
+                sheet.FillRectangle(System.Drawing.Brushes.Blue, 715, 0, 55, 55);
+            }
             StartMatch(Keys.V);
+            // The ball travelling right shows frame 0 alone, and travelling left frame 13.
+            Vector2 bola = Game1.posBola;
+            Assert.Equal(System.Drawing.Color.Lime.ToArgb(), BackBufferPixel(bola.X + 2, bola.Y + 27));
+            Assert.NotEqual(System.Drawing.Color.Red.ToArgb(), BackBufferPixel(bola.X + 52, bola.Y + 27));
             Game1.posBola = new Vector2(600, 194);
             Step();
-            Vector2 bola = Game1.posBola;
+            bola = Game1.posBola;
+            Assert.Equal(System.Drawing.Color.Blue.ToArgb(), BackBufferPixel(bola.X + 2, bola.Y + 27));
             Step();
             Assert.Equal(new Vector2(bola.X - 5, bola.Y - 7), Game1.posBola);
 
@@ -279,10 +296,9 @@ namespace PongSilversprite.Tests
         {
             StartMatch(Keys.N);
             Press(Keys.Up, 100);
-            // The clamp runs before the step, so a paddle may stand one step beyond the edge.
-            Assert.InRange(Game1.posJogador.Y, -5, 0);
+            Assert.Equal(0, Game1.posJogador.Y);
             Press(Keys.Down, 200);
-            Assert.InRange(Game1.posJogador.Y, 550 - 124, 550 - 124 + 5);
+            Assert.Equal(550 - 124, Game1.posJogador.Y);
         }
 
         [Fact]
