@@ -20,7 +20,7 @@ namespace PongSilversprite
         /// </summary>
         private GraphicsDeviceManager graphics;
         private SilverArcade.SilverSprite.Graphics.SpriteBatch spriteBatch;
-        LorleLin.Menu m;
+        LorleLin.Menu menu;
         private SpriteFont font;
         public static Texture2D tBola;
         public static Texture2D tRaqueteL;
@@ -50,7 +50,7 @@ namespace PongSilversprite
         public static Vector2 tamanhoBolaReal;
         private Rectangle boundingBoxJogador;
         private Rectangle boundingBoxComputador;
-        private Rectangle boundingSphereBola;
+        private Rectangle boundingBoxBola;
         private LorleLin.BoxComponent boxBola;
         private LorleLin.BoxComponent boxJog;
         private LorleLin.BoxComponent boxCpu;
@@ -171,19 +171,19 @@ namespace PongSilversprite
             boundingBoxComputador = new Rectangle();
             spriteManager = new LorleLin.SpriteManager(this);
             Components.Add(spriteManager);
-            m = new LorleLin.Menu(this, Color.Orange, Color.Red, Color.Silver, "font\\Arial");
+            menu = new LorleLin.Menu(this, Color.Orange, Color.Red, Color.Silver, "font\\Arial");
             int yStep = 30;
             int x = graphics.PreferredBackBufferWidth / 2 - 200;
             int y = 280;
-            m.addMenuItem("N - New Game (Player 1 x CPU)", new Vector2(x - 30, y), Keys.N);
+            menu.addMenuItem("N - New Game (Player 1 x CPU)", new Vector2(x - 30, y), Keys.N);
             y += yStep;
-            m.addMenuItem("V - Versus (Player 1 x Player 2)", new Vector2(x - 30, y), Keys.V);
+            menu.addMenuItem("V - Versus (Player 1 x Player 2)", new Vector2(x - 30, y), Keys.V);
             y += yStep;
-            m.addMenuItem("i - Info", new Vector2(x - 30, y), Keys.I);
+            menu.addMenuItem("i - Info", new Vector2(x - 30, y), Keys.I);
             y += yStep;
-            m.addMenuItem("C - Credits", new Vector2(x - 30, y), Keys.C);
-            m.setBoxVisible(false);
-            Components.Add(m);
+            menu.addMenuItem("C - Credits", new Vector2(x - 30, y), Keys.C);
+            menu.setBoxVisible(false);
+            Components.Add(menu);
             estado = enEstado.Abertura;
             timerAbertura.SetSecondsToExpire(tempoAbertura);
             timerAbertura.Start();
@@ -284,8 +284,8 @@ namespace PongSilversprite
                 fullscreenUp = true;
             if ((CurrentGamePadState.Buttons.BigButton == ButtonState.Pressed ||
                 CurrentKeyboardState.IsKeyDown(Keys.I) ||
-                (CurrentKeyboardState.IsKeyDown(Keys.Enter) && m.SelectedNum == 2) ||
-                (Contains(m.colisionRect[2], new System.Windows.Point(mouse.X, mouse.Y)) && mouse.LeftButton==SilverArcade.SilverSprite.Input.ButtonState.Pressed)
+                (CurrentKeyboardState.IsKeyDown(Keys.Enter) && menu.SelectedNum == 2) ||
+                (Contains(menu.colisionRect[2], new System.Windows.Point(mouse.X, mouse.Y)) && mouse.LeftButton==SilverArcade.SilverSprite.Input.ButtonState.Pressed)
                 ) && infoUp)
             {
                 infoUp = false;
@@ -305,7 +305,7 @@ namespace PongSilversprite
             // the later blocks in the same frame.
             if (estado == enEstado.Abertura)
             {
-                m.Visible = false;
+                menu.Visible = false;
                 spriteManager.Enabled = true;
                 spriteManager.Visible = true;
                 if (timerAbertura.Expired)
@@ -324,26 +324,26 @@ namespace PongSilversprite
                 // Credits it no longer expires by itself, so only Space returns to the menu.
                 timerAbertura.Reset();
                 timerAbertura.Stop();
-                m.Visible = true;
+                menu.Visible = true;
                 spriteManager.Enabled = false;
                 spriteManager.Visible = false;
                 if (CurrentKeyboardState.IsKeyDown(Keys.Up) && menuUp)
                 {
-                    m.selectPrev();
+                    menu.selectPrev();
                     menuUp = false;
                 }
                 else if (CurrentKeyboardState.IsKeyUp(Keys.Up))
                     menuUp = true;
                 if (CurrentKeyboardState.IsKeyDown(Keys.Down) && menuDown)
                 {
-                    m.selectNext(); ;
+                    menu.selectNext(); ;
                     menuDown = false;
                 }
                 else if (CurrentKeyboardState.IsKeyUp(Keys.Down))
                     menuDown = true;
                 if ((CurrentKeyboardState.IsKeyDown(Keys.V) && vUp) ||
-                    (CurrentKeyboardState.IsKeyDown(Keys.Enter) && m.SelectedNum == 1) ||
-                (Contains(m.colisionRect[1], new System.Windows.Point(mouse.X, mouse.Y)) && mouse.LeftButton == SilverArcade.SilverSprite.Input.ButtonState.Pressed)
+                    (CurrentKeyboardState.IsKeyDown(Keys.Enter) && menu.SelectedNum == 1) ||
+                (Contains(menu.colisionRect[1], new System.Windows.Point(mouse.X, mouse.Y)) && mouse.LeftButton == SilverArcade.SilverSprite.Input.ButtonState.Pressed)
                 )
                 {
                     vUp = false;
@@ -356,8 +356,8 @@ namespace PongSilversprite
                 else if (CurrentKeyboardState.IsKeyUp(Keys.V))
                     vUp = true;
                 if ((CurrentKeyboardState.IsKeyDown(Keys.N) && nUp) ||
-                    (CurrentKeyboardState.IsKeyDown(Keys.Enter) && m.SelectedNum == 0) ||
-                (Contains(m.colisionRect[0], new System.Windows.Point(mouse.X, mouse.Y)) && mouse.LeftButton == SilverArcade.SilverSprite.Input.ButtonState.Pressed)
+                    (CurrentKeyboardState.IsKeyDown(Keys.Enter) && menu.SelectedNum == 0) ||
+                (Contains(menu.colisionRect[0], new System.Windows.Point(mouse.X, mouse.Y)) && mouse.LeftButton == SilverArcade.SilverSprite.Input.ButtonState.Pressed)
                 )
                 {
                     nUp = false;
@@ -371,8 +371,8 @@ namespace PongSilversprite
                     nUp = true;
                 // Unlike the other menu keys, C has no release flag.
                 if ((CurrentKeyboardState.IsKeyDown(Keys.C)) ||
-                    (CurrentKeyboardState.IsKeyDown(Keys.Enter) && m.SelectedNum == 3) ||
-                (Contains(m.colisionRect[3], new System.Windows.Point(mouse.X, mouse.Y)) && mouse.LeftButton == SilverArcade.SilverSprite.Input.ButtonState.Pressed)
+                    (CurrentKeyboardState.IsKeyDown(Keys.Enter) && menu.SelectedNum == 3) ||
+                (Contains(menu.colisionRect[3], new System.Windows.Point(mouse.X, mouse.Y)) && mouse.LeftButton == SilverArcade.SilverSprite.Input.ButtonState.Pressed)
                     )
                 {
                     estado = enEstado.Abertura;
@@ -549,7 +549,7 @@ namespace PongSilversprite
             }
             if (CurrentKeyboardState.IsKeyDown(Keys.Up) && menuUp)
             {
-                m.selectPrev();
+                menu.selectPrev();
                 menuUp = false;
             }
             else if (CurrentKeyboardState.IsKeyUp(Keys.Up))
@@ -663,11 +663,11 @@ namespace PongSilversprite
                 }
                 if (estado == enEstado.Menu)
                 {
-                    m.Visible = true;
+                    menu.Visible = true;
                 }
                 else
                 {
-                    m.Visible = false;
+                    menu.Visible = false;
                 }
                 if (estado == enEstado.Jogo || estado == enEstado.Pausa || estado == enEstado.Fim)
                 {
@@ -745,15 +745,15 @@ namespace PongSilversprite
                 Angulo *= -1;
                 posBola.Y = posBola.Y + Angulo;
             }           
-            boundingSphereBola.X = (int)posBola.X + (int)ofsetBola.X;
-            boundingSphereBola.Y = (int)posBola.Y + (int)ofsetBola.Y;
-            boundingSphereBola.Width = (int)tamanhoBolaReal.X;
-            boundingSphereBola.Height = (int)tamanhoBolaReal.Y;
-            boxBola.RetanguloOrigem = boundingSphereBola;
-            if (boundingSphereBola.Intersects(boundingBoxJogador) ||
-                boundingSphereBola.Intersects(boundingBoxComputador))
+            boundingBoxBola.X = (int)posBola.X + (int)ofsetBola.X;
+            boundingBoxBola.Y = (int)posBola.Y + (int)ofsetBola.Y;
+            boundingBoxBola.Width = (int)tamanhoBolaReal.X;
+            boundingBoxBola.Height = (int)tamanhoBolaReal.Y;
+            boxBola.RetanguloOrigem = boundingBoxBola;
+            if (boundingBoxBola.Intersects(boundingBoxJogador) ||
+                boundingBoxBola.Intersects(boundingBoxComputador))
             {
-                if (boundingSphereBola.Intersects(boundingBoxJogador))
+                if (boundingBoxBola.Intersects(boundingBoxJogador))
                 {
                     // The ball is snapped just outside the paddle it hit. Otherwise it would still
                     // intersect on the next frame, and Direcao would flip back and forth.
@@ -764,7 +764,7 @@ namespace PongSilversprite
                     // frame.
                     posBola.Y = posBola.Y + Angulo;
                 }
-                if (boundingSphereBola.Intersects(boundingBoxComputador))
+                if (boundingBoxBola.Intersects(boundingBoxComputador))
                 {
                     posBola.X = posComputador.X - tamanhoBola.X;
                     Direcao *= -1;
