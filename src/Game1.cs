@@ -15,9 +15,6 @@ namespace PongSilversprite
     public class Game1 : Game
     {
         private string[] sCredits;
-        /// <summary>
-        /// This is the main type for your game
-        /// </summary>
         private GraphicsDeviceManager graphics;
         private SilverArcade.SilverSprite.Graphics.SpriteBatch spriteBatch;
         LorleLin.Menu menu;
@@ -206,7 +203,6 @@ namespace PongSilversprite
         {
             // Create a new SpriteBatch, which can be used to draw textures.
             spriteBatch = new SpriteBatch(GraphicsDevice);
-            int buttonSpace = 10;
             tBola = Content.Load<Texture2D>("bola_pac");
             // The ball sheet holds 14 frames side by side, so one frame is a fourteenth of the
             // width. For example, a 770-pixel-wide sheet gives 55-pixel frames. AnimacaoBola picks
@@ -336,7 +332,7 @@ namespace PongSilversprite
                     menuUp = true;
                 if (CurrentKeyboardState.IsKeyDown(Keys.Down) && menuDown)
                 {
-                    menu.selectNext(); ;
+                    menu.selectNext();
                     menuDown = false;
                 }
                 else if (CurrentKeyboardState.IsKeyUp(Keys.Down))
@@ -393,8 +389,8 @@ namespace PongSilversprite
                 }
                 if (!paused)
                 {
-                    float xStep = GamePad.GetState(0).ThumbSticks.Left.X * 3;
-                    float yStep = -GamePad.GetState(0).ThumbSticks.Left.Y * 3;
+                    float xStep = GamePad.GetState(PlayerIndex.One).ThumbSticks.Left.X * 3;
+                    float yStep = -GamePad.GetState(PlayerIndex.One).ThumbSticks.Left.Y * 3;
                     float yStepComputador = 0.0f;
                     if (CurrentKeyboardState.IsKeyDown(Keys.Right))
                         xStep = Passojogador;
@@ -559,14 +555,7 @@ namespace PongSilversprite
                 (CurrentKeyboardState.IsKeyDown(Keys.Escape) && escUp))
             {
                 escUp = false;
-                if (estado == enEstado.Menu)
-                {
-                    estado = enEstado.Menu;
-                }
-                else
-                {
-                    estado = enEstado.Menu;
-                }
+                estado = enEstado.Menu;
             }
             else if (CurrentKeyboardState.IsKeyUp(Keys.Escape))
                 escUp = true;
@@ -635,7 +624,7 @@ namespace PongSilversprite
                         if (posCreditos.Y <= -sCredits.Length * 21)
                         {
                             InicializaCreditos();
-                            posCreditos.Y = (float)graphics.PreferredBackBufferHeight;
+                            posCreditos.Y = graphics.PreferredBackBufferHeight;
                         }
                     }
                     if (timerTexto.Expired)
@@ -685,7 +674,7 @@ namespace PongSilversprite
                     Rectangle retRaqueteDireita = new Rectangle(0, (int)tamanhoRaquete.Y * AnimacaoJogador2, (int)tamanhoRaquete.X, (int)tamanhoRaquete.Y);
                     // The right paddle reuses the same sheet, mirrored horizontally.
                     spriteBatch.Draw(tRaqueteR,
-                        new Vector2(posComputador.X, posComputador.Y), retRaqueteDireita, Color.White,
+                        posComputador, retRaqueteDireita, Color.White,
                         0, Vector2.Zero, 1.0f, SilverArcade.SilverSprite.Graphics.SpriteEffects.FlipHorizontally, 0);
                     spriteBatch.Draw(tBola, posBola, new Rectangle((int)tamanhoBola.X * AnimacaoBola + 5, 0, (int)tamanhoBola.X - 5, (int)tamanhoBola.Y), Color.White);
                     if (estado == enEstado.Fim)
@@ -804,9 +793,7 @@ namespace PongSilversprite
         private void AnalisaAngulo(float posYJogador)
         {
             int iRetArea = 0;
-            int ofsetYBola = (int)ofsetBola.Y;
-            float ofsetYRaquete = ofsetYBola;
-            ofsetYRaquete = tamanhoRaqueteReal.Y / 7;
+            float ofsetYRaquete = tamanhoRaqueteReal.Y / 7;
             // The sample point's Y is the ball's top plus half a slice plus half the ball's real
             // height, which is roughly the ball's centre.
             float posYBola = posBola.Y + ofsetYRaquete / 2 + tamanhoBolaReal.Y/2;
@@ -825,7 +812,7 @@ namespace PongSilversprite
             boxColision.Colorbox = Color.Blue;
             // boxColision only marks the sample point. It is hidden again at the start of every
             // Update.
-            boxColision.RetanguloOrigem = new Rectangle(int.Parse(pontoCenter.X.ToString()), (int)pontoCenter.Y, 2, 2);
+            boxColision.RetanguloOrigem = new Rectangle((int)pontoCenter.X, (int)pontoCenter.Y, 2, 2);
             iRetArea = 0;
             // Both paddles are tested together. The X already sits on a single paddle's face, so
             // only that paddle's slices can match.
